@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class InGameAd : MonoBehaviour 
+{
+	void Start()
+	{
+	}
+}
