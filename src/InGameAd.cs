@@ -4,5 +4,6 @@ public class InGameAd : MonoBehaviour
 {
 	void Start()
 	{
+		GameConfigs.Instance.ShowAd();
 	}
 }

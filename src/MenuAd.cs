@@ -5,7 +5,7 @@ public class MenuAd : MonoBehaviour {
 	// Use this for initialization
 	void Start()
 	{
-		
+		GameConfigs.Instance.ShowAd();
 	}
 
 }
