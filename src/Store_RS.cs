@@ -31,12 +31,12 @@ public class Store_RS : MonoBehaviour
 		if(Input.GetMouseButtonDown(0))
 		{
 			
-			MovementControl(Input.mousePosition);
+			CheckButtonClick(Input.mousePosition);
 		}
 			
 	}
 
-	private void MovementControl(Vector2 position)
+	private void CheckButtonClick(Vector2 position)
 	{
 		if(Btn_Buy_NoAds.GetScreenRect().Contains(position))
 		{
